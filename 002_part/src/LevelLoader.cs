@@ -11,7 +11,7 @@ public class LevelLoader : UnityEngine.MonoBehaviour
 
     void Start()
     {
-        // NUM 1 only runs an eight-second wait. Any value other than 0 or 1 does neither.
+        // NUM 1 loads levelName after an eight-second wait. Any value other than 0 or 1 does neither.
         if ((NUM == 1))
         {
             StartCoroutine(start_wait());
@@ -33,5 +33,6 @@ public class LevelLoader : UnityEngine.MonoBehaviour
     IEnumerator start_wait()
     {
         yield return new UnityEngine.WaitForSeconds((float)(8));
+        UnityEngine.Application.LoadLevel(levelName);
     }
 }
