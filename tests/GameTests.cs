@@ -6,11 +6,16 @@ using Xunit;
 // The engine stand-in holds one static scene, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class GameTests
+public class GameTests : IDisposable
 {
 	public GameTests()
 	{
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+	}
+
+	public void Dispose()
+	{
+		File.Delete(PlayerPrefs.path);
 	}
 
 	// Runs the start on a scene with the player's input lines and returns what it printed.
