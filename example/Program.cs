@@ -135,9 +135,8 @@ public static class Program
 		}
 		else if (w[0] == "move" && g != null)
 			g.transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4]));
-		else if (w[0] == "hit" && g != null && GameObject.Find(w[2]) != null)
+		else if (w[0] == "hit" && g != null && GameObject.Find(w[2]) is GameObject other)
 		{
-			GameObject other = GameObject.Find(w[2]);
 			ContactPoint contact = new ContactPoint { point = (g.transform.position + other.transform.position) / 2, normal = (g.transform.position - other.transform.position).normalized };
 			g.SendMessage("OnCollisionEnter", new Collision { gameObject = other, contacts = new[] { contact } });
 		}
