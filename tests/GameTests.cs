@@ -172,6 +172,12 @@ public class GameTests : IDisposable
 		Vector3 facing = GameObject.Find("arrow").transform.rotation * Vector3.forward;
 		Assert.Equal(-1, facing.x, 3);
 		Assert.Equal(0, facing.z, 3);
+		// A frame with no space in the scene, as before one is spawned.
+		UnityEngine.Object.Destroy(GameObject.Find("ParkingSpace(Clone)"));
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		Engine.Frame();
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	[Fact]

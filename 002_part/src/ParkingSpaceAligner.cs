@@ -15,6 +15,8 @@ public class ParkingSpaceAligner : MonoBehaviour
     {
         // The clone is looked up by name every frame, so a later-spawned space is found.
         target = GameObject.Find("ParkingSpace(Clone)");
+        if (target == null)
+            return;
         target_trans = target.transform;
         int yAngle = 180;
         Quaternion rotation = transform.rotation;
