@@ -1,10 +1,9 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
-[System.Serializable]
-public class LevelLoader : UnityEngine.MonoBehaviour
+[Serializable]
+public class LevelLoader : MonoBehaviour
 {
     public String levelName;
     public double NUM;
@@ -12,7 +11,7 @@ public class LevelLoader : UnityEngine.MonoBehaviour
     void Start()
     {
         // NUM 1 loads levelName after an eight-second wait. Any value other than 0 or 1 does neither.
-        if ((NUM == 1))
+        if (NUM == 1)
         {
             StartCoroutine(start_wait());
         }
@@ -20,19 +19,19 @@ public class LevelLoader : UnityEngine.MonoBehaviour
 
     void Update()
     {
-        if ((NUM == 0))
+        if (NUM == 0)
         {
             // Progress reaches 1 only once the level has fully streamed in.
-            if ((UnityEngine.Application.GetStreamProgressForLevel(System.Convert.ToString(levelName)) == 1))
+            if (Application.GetStreamProgressForLevel(levelName) == 1)
             {
-                UnityEngine.Application.LoadLevel(levelName);
+                Application.LoadLevel(levelName);
             }
         }
     }
 
     IEnumerator start_wait()
     {
-        yield return new UnityEngine.WaitForSeconds((float)(8));
-        UnityEngine.Application.LoadLevel(levelName);
+        yield return new WaitForSeconds(8);
+        Application.LoadLevel(levelName);
     }
 }

@@ -18,12 +18,9 @@ public class ParkingSpaceAligner : MonoBehaviour
         if (target == null)
             return;
         target_trans = target.transform;
-        int yAngle = 180;
         Quaternion rotation = transform.rotation;
-        float yValue = yAngle;
-        Quaternion newRotation = rotation;
-        newRotation.y = yValue;
-        transform.rotation = newRotation;
+        rotation.y = 180;
+        transform.rotation = rotation;
         // LookAt sets the final facing toward the space.
         transform.LookAt(target_trans);
     }

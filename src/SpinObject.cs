@@ -1,8 +1,8 @@
 using System;
 using UnityEngine;
 
-[System.Serializable]
-public class SpinObject : UnityEngine.MonoBehaviour
+[Serializable]
+public class SpinObject : MonoBehaviour
 {
     public int rotX = 1;
     public int rotY;
@@ -16,6 +16,6 @@ public class SpinObject : UnityEngine.MonoBehaviour
     {
         // Rotation is applied per frame and not scaled by time, so the spin speed follows the
         // frame rate.
-        transform.Rotate(new UnityEngine.Vector3((float)(rotX), (float)(rotY), (float)(rotZ)));
+        transform.Rotate(new Vector3(rotX, rotY, rotZ));
     }
 }

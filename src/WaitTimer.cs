@@ -1,8 +1,8 @@
 using System;
 using UnityEngine;
 
-[System.Serializable]
-public class WaitTimer : UnityEngine.MonoBehaviour
+[Serializable]
+public class WaitTimer : MonoBehaviour
 {
     /// <summary>
     /// A public field, so the waiting time can be set in the Inspector.

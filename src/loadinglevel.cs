@@ -11,10 +11,10 @@ public class loadinglevel : MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
         Application.backgroundLoadingPriority = ThreadPriority.Low;
-        MonoBehaviour.print("Loading...");
-        yield return new UnityEngine.WaitForSeconds(7f);
+        print("Loading...");
+        yield return new WaitForSeconds(7f);
         LoadLevelWithProgress();
-        MonoBehaviour.print("Loading complete");
+        print("Loading complete");
     }
 
     public virtual void LoadLevelWithProgress()
