@@ -19,9 +19,4 @@ public class ClickOverlay : MonoBehaviour
         {
         }
     }
-
-    public virtual void Main()
-    {
-        return;
-    }
 }

@@ -13,9 +13,4 @@ public class Delete_mesh : MonoBehaviour
     public virtual void Update()
     {
     }
-
-    public virtual void Main()
-    {
-        return;
-    }
 }

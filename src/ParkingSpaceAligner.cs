@@ -24,9 +24,4 @@ public class ParkingSpaceAligner : MonoBehaviour
         // LookAt sets the final facing toward the space.
         transform.LookAt(target_trans);
     }
-
-    public virtual void Main()
-    {
-        return;
-    }
 }

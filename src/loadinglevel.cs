@@ -21,9 +21,4 @@ public class loadinglevel : MonoBehaviour
     {
         Application.LoadLevel("cansGamePlay");
     }
-
-    public virtual void Main()
-    {
-        return;
-    }
 }
