@@ -32,7 +32,7 @@ public class advertisement : MonoBehaviour {
 			AdmobAd.Instance().DestroyBannerAd();
 				} else if (loadtype == 1) {
 					  
-					if (GetDeviceDefaultOrientation() > 0) {
+					if (GetDeviceDefaultOrientation() > ORIENTATION_UNDEFINED) {
 							AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.SMART_BANNER, AdmobAd.AdLayout.BOTTOM_CENTER, false);
 					} else {
 							AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.BANNER, AdmobAd.AdLayout.BOTTOM_CENTER, false);
@@ -41,7 +41,7 @@ public class advertisement : MonoBehaviour {
 								if (loadtype == 3) {
 										AdmobAd.Instance().DestroyBannerAd();
 								} else {
-										if (GetDeviceDefaultOrientation() > 0) {
+										if (GetDeviceDefaultOrientation() > ORIENTATION_UNDEFINED) {
 											AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.LARGE_BANNER, AdmobAd.AdLayout.TOP_CENTER, false);
 									} else {
 							
@@ -59,13 +59,13 @@ public class advertisement : MonoBehaviour {
 
 	void Update(){
 	
-		if (loadtype == 0 && GetDeviceDefaultOrientation() == 0) {
+		if (loadtype == 0 && GetDeviceDefaultOrientation() == ORIENTATION_UNDEFINED) {
 		
-			StartCoroutine(MyLoadLevel(8.0f));
+			StartCoroutine(DestroyBannerAdAfter(8.0f));
 		
 				}
 	}
-		IEnumerator MyLoadLevel (float delay) {
+		IEnumerator DestroyBannerAdAfter (float delay) {
 		
 		yield return new WaitForSeconds(delay);
 			AdmobAd.Instance().DestroyBannerAd();
@@ -74,6 +74,6 @@ public class advertisement : MonoBehaviour {
 		
 		}
 	public int GetDeviceDefaultOrientation(){
-		return 0;
+		return ORIENTATION_UNDEFINED;
 	}
 }
