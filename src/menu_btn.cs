@@ -11,8 +11,7 @@ public class menu_btn : MonoBehaviour {
 	void Start()
 	{
 		saves.load_game ();
-		if (saves.lvl_num != 0) {
-				} else {
+		if (saves.lvl_num == 0) {
 						saves.lvl_num = 1;
 				}
 
